@@ -18,6 +18,8 @@ namespace Host
             public string Module { get; set; }
             public string Name { get; set; }
             public Dictionary<string, string> Parameters { get; set; } = new Dictionary<string, string>();
+            /// <summary>Values that the program sets on inputs once started, as SIMPL literals.</summary>
+            public Dictionary<string, string> Inputs { get; set; } = new Dictionary<string, string>();
         }
 
         class Wire
@@ -33,6 +35,7 @@ namespace Host
         }
 
         readonly List<SplusObject> modules = new List<SplusObject>();
+        readonly Dictionary<string, string> literals = new Dictionary<string, string>();
         readonly Dictionary<string, object> inputs = new Dictionary<string, object>();
         readonly Dictionary<string, object> outputs = new Dictionary<string, object>();
         readonly Dictionary<object, string> outputNames = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
@@ -67,6 +70,8 @@ namespace Host
                     else
                         AddSignal(name, value);
                 }
+                foreach (var literal in instance.Inputs)
+                    literals[instance.Name + "." + literal.Key] = literal.Value;
                 module.OutputChanged += (output, text) => OnOutput(outputNames[output], text);
                 modules.Add(module);
             }
@@ -119,6 +124,8 @@ namespace Host
         {
             foreach (var module in modules)
                 module.Start();
+            foreach (var literal in literals)
+                SetInput(inputs[literal.Key], literal.Value);
         }
 
         void OnOutput(string name, string value)

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Host;
 using Xunit;
@@ -13,10 +15,12 @@ namespace Tests
     public class Rig
     {
         public readonly HostProgram Program;
+        readonly ConcurrentQueue<(string Name, string Value)> history = new ConcurrentQueue<(string, string)>();
 
         public Rig(string config)
         {
             Program = new HostProgram(Path.Combine(AppContext.BaseDirectory, config));
+            Program.OutputChanged += (name, value) => history.Enqueue((name, value));
             Program.Start();
         }
 
@@ -36,12 +40,30 @@ namespace Tests
             Send(input + " 1", input + " 0");
         }
 
-        public void WaitFor(string output, string expected, int timeoutMs = 5000)
+        public static void Until(Func<bool> condition, int timeoutMs)
         {
             var clock = Stopwatch.StartNew();
-            while (Program.Get(output) != expected && clock.ElapsedMilliseconds < timeoutMs)
+            while (!condition() && clock.ElapsedMilliseconds < timeoutMs)
                 Thread.Sleep(20);
+        }
+
+        public void WaitFor(string output, string expected, int timeoutMs = 5000)
+        {
+            Until(() => Program.Get(output) == expected, timeoutMs);
             Assert.Equal(expected, Program.Get(output));
+        }
+
+        /// <summary>Where the output history stands now, for Saw.</summary>
+        public int Mark()
+        {
+            return history.Count;
+        }
+
+        /// <summary>Waits until the output took the value at some point after the mark.</summary>
+        public void Saw(int mark, string output, string expected, int timeoutMs = 5000)
+        {
+            Until(() => history.Skip(mark).Contains((output, expected)), timeoutMs);
+            Assert.Contains((output, expected), history.Skip(mark));
         }
     }
 }

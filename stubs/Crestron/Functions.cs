@@ -12,6 +12,10 @@ namespace Crestron.Logos.SplusLibrary
 
         public static int BoolToInt(bool value) { return value ? 1 : 0; }
 
+        public static int Not(int value) { return value == 0 ? 1 : 0; }
+
+        public static int Length(CrestronString text) { return text.ToString().Length; }
+
         public static int GetLastModifiedArrayIndex(SignalEventArgs args) { return args.ArrayIndex; }
 
         public static string ItoA(int value) { return value.ToString(); }

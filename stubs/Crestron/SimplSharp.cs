@@ -34,6 +34,18 @@ namespace Crestron.SimplSharp
         public bool WaitForMutex() { return mutex.WaitOne(); }
     }
 
+    /// <summary>The string that SIMPL# hands to SIMPL+ callbacks.</summary>
+    public class SimplSharpString
+    {
+        readonly string text;
+
+        public SimplSharpString(string text) { this.text = text ?? ""; }
+
+        public override string ToString() { return text; }
+
+        public static implicit operator SimplSharpString(string text) { return new SimplSharpString(text); }
+    }
+
     public class SocketInfo
     {
         public SocketInfo(int count, SplusObject owner) { }
