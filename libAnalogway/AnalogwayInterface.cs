@@ -296,15 +296,17 @@ namespace libAnalogway
             newMessageFn?.Invoke(text, 0);
         }
 
-        static string Unquote(string value)
+        /// <summary>The value's text without its quotes.</summary>
+        public static string extractValueString(string value)
         {
-            return (value ?? "").Trim().Trim('"');
+            value = (value ?? "").Trim();
+            return value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\"") ? value.Substring(1, value.Length - 2) : value;
         }
 
         /// <summary>1 when the value is true, quoted or not, else 0.</summary>
         public static ushort isValueTrue(string value)
         {
-            return (ushort)(string.Equals(Unquote(value), "true", StringComparison.OrdinalIgnoreCase) ? 1 : 0);
+            return (ushort)(string.Equals(extractValueString(value), "true", StringComparison.OrdinalIgnoreCase) ? 1 : 0);
         }
     }
 }

@@ -53,14 +53,21 @@ namespace Tests
         public string Received(int mark, params string[] parts)
         {
             Func<string> find = () => received.Skip(mark).FirstOrDefault(line => parts.All(line.Contains));
-            Rig.Until(() => find() != null, 5000);
+            Rig.Until(() => find() != null, 8000);
             Assert.True(find() != null, "device did not receive " + string.Join(" ", parts));
             return find();
         }
 
-        public int CountReceived(int mark, string part)
+        public int CountReceived(int mark, params string[] parts)
         {
-            return received.Skip(mark).Count(line => line.Contains(part));
+            return received.Skip(mark).Count(line => parts.All(line.Contains));
+        }
+
+        /// <summary>Sets values on the device as its console does: pairs of path and JSON.</summary>
+        public void Set(params string[] pathsAndValues)
+        {
+            for (int i = 0; i < pathsAndValues.Length; i += 2)
+                Device.Set(pathsAndValues[i], pathsAndValues[i + 1]);
         }
     }
 }

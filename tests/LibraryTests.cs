@@ -90,9 +90,7 @@ namespace Tests
             split.parserFn = Record("split");
             Ready(split);
 
-            bench.Device.Broadcast("{\"op\":\"replace\",\"pa");
-            System.Threading.Thread.Sleep(200);
-            bench.Device.Broadcast("th\":\"LibTest/split\",\"value\":42}\n");
+            bench.Device.Broadcast("{\"op\":\"replace\",\"pa", "th\":\"LibTest/split\",\"value\":42}\n");
             var seen = Frame("LibTest/other", "0", "split");
             Assert.Equal("42", seen.Single().value);
         }

@@ -346,9 +346,9 @@ public void SIGNALCONTROLCALLBACK ( libAnalogway.ResponseStruct RESP )
         __context__.SourceCodeLine = 225;
         LABEL_FB [ INDEX] .UpdateValue ( inputInfo . value . props . label  ) ; 
         __context__.SourceCodeLine = 226;
-        // The label cache is written at INDEX, which here is the module index set by the line
-        // above.
-        INPUTLABELLIST [ INDEX]  = (CrestronString) ( inputInfo . value . props . label . ToString ( )  ) ; 
+        // The label cache is written at the device input number, where SIGNALLABELCALLBACK writes
+        // it and ACTIVESOURCECALLBACK reads it.
+        INPUTLABELLIST [ GETREALINDEX( __context__ , (ushort)( INDEX ) )]  = (CrestronString) ( inputInfo . value . props . label . ToString ( )  ) ; 
         
     }
     finally { ObjectFinallyHandler(); }

@@ -265,7 +265,7 @@ namespace UserModule_LIVEPREMIER_INPUTSSHARED_V5_0
                 __context__.SourceCodeLine = 194;
                 // Only slots above the shared count are blanked, so stale feedback from inputs
                 // that left the list does not linger. With a count of 3, slots 4..16 are reset.
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ATTRLISTITEMCOUNT + 1 < 16 ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ATTRLISTITEMCOUNT + 1 <= 16 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 196;
                     ushort __FN_FORSTART_VAL__2 = (ushort) ( ATTRLISTITEMCOUNT + 1 ) ;
@@ -1343,11 +1343,11 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK (  libAnalogway.Respons
                 __context__.SourceCodeLine = 512;
                 // If backup has just become enabled while the mode still reads 0, the selected
                 // slot is requested again so BACKUPMODECALLBACK can publish the real mode. The
-                // path is built from ID, which is the slot number.
+                // path is built from the device input number.
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (BACKUPMODE_FB[ ATTRIBUTEID ] .Value == 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 514;
-                    MakeString ( TOSEND , "DeviceObject/$input/@items/IN_{0:d}/backup/control/@props/xSelectSlot", (int)ID ) ; 
+                    MakeString ( TOSEND , "DeviceObject/$input/@items/IN_{0:d}/backup/control/@props/xSelectSlot", (int)Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
                     __context__.SourceCodeLine = 515;
                     SENDTODEVICE (  __context__ , libAnalogway.AnalogwayInterface.buildGetFunction( TOSEND.ToString()) ) ; 
                     } 
@@ -1363,7 +1363,7 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK (  libAnalogway.Respons
     
 /// <summary>
 /// Publishes the active backup source number. It also publishes a name for it, which is the label
-/// of the slot holding that source when one is cached. When this slot's own label is blank, the raw
+/// of the slot holding that source when one is cached. When that label is blank, the raw
 /// value is shown instead.
 /// </summary>
 public void ACTIVESOURCECALLBACK (  libAnalogway.ResponseStruct RESP ) 
@@ -1389,7 +1389,7 @@ public void ACTIVESOURCECALLBACK (  libAnalogway.ResponseStruct RESP )
         __context__.SourceCodeLine = 529;
         BACKUPSOURCE_FB [ ID] .Value = (ushort) ( TMPWORD1 ) ; 
         __context__.SourceCodeLine = 530;
-        if ( Functions.TestForTrue  ( ( libAnalogway.uilities.StringUtils.isBlankNullOrEmpty( INPUTLABELLIST[ ID ].ToString() ))  ) ) 
+        if ( Functions.TestForTrue  ( ( libAnalogway.uilities.StringUtils.isBlankNullOrEmpty( INPUTLABELLIST[ INPUTSHAREDARRAY.getIndexOf( (ushort)( TMPWORD1 ) ) ].ToString() ))  ) ) 
             { 
             __context__.SourceCodeLine = 531;
             ((CrestronString)(ACTIVESOURCE_FB[ ID ])).UpdateValue ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() )  ) ; 

@@ -16,6 +16,47 @@ namespace Crestron.Logos.SplusLibrary
 
         public static int Length(CrestronString text) { return text.ToString().Length; }
 
+        /// <summary>The first run of digits after any other characters: "IN_10" gives 10, none gives 0.</summary>
+        public static int Atoi(CrestronString text)
+        {
+            string s = text.ToString();
+            int i = 0;
+            while (i < s.Length && !char.IsDigit(s[i]))
+                i++;
+            long value = 0;
+            for (; i < s.Length && char.IsDigit(s[i]) && value <= int.MaxValue; i++)
+                value = value * 10 + (s[i] - '0');
+            return (int)Math.Min(value, int.MaxValue);
+        }
+
+        /// <summary>The 1-based position of needle in text, 0 when absent or when needle is empty.</summary>
+        public static int Find(CrestronString needle, CrestronString text)
+        {
+            string n = needle.ToString();
+            return n.Length == 0 ? 0 : text.ToString().IndexOf(n, StringComparison.Ordinal) + 1;
+        }
+
+        /// <summary>length characters from the 1-based start.</summary>
+        public static string Mid(CrestronString text, int start, int length)
+        {
+            string s = text.ToString();
+            if (start < 1 || start > s.Length || length <= 0)
+                return "";
+            return s.Substring(start - 1, Math.Min(length, s.Length - start + 1));
+        }
+
+        public static ushort LowWord(uint value) { return (ushort)(value & 0xFFFF); }
+
+        public static void ClearBuffer(CrestronString text) { text.UpdateValue(""); }
+
+        static readonly Random random = new Random();
+
+        public static int Random(ushort low, ushort high)
+        {
+            lock (random)
+                return random.Next(low, high + 1);
+        }
+
         public static int GetLastModifiedArrayIndex(SignalEventArgs args) { return args.ArrayIndex; }
 
         public static string ItoA(int value) { return value.ToString(); }

@@ -128,13 +128,19 @@ namespace Device
             return new JObject { ["op"] = op, ["path"] = path, ["value"] = value }.ToString(Formatting.None);
         }
 
-        static void Write(TcpClient client, string text)
+        /// <summary>Writes the pieces one after another, a moment apart, with no other frame between.</summary>
+        static void Write(TcpClient client, params string[] pieces)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
             try
             {
                 lock (client)
-                    client.GetStream().Write(bytes, 0, bytes.Length);
+                    for (int i = 0; i < pieces.Length; i++)
+                    {
+                        if (i > 0)
+                            Thread.Sleep(100);
+                        byte[] bytes = Encoding.UTF8.GetBytes(pieces[i]);
+                        client.GetStream().Write(bytes, 0, bytes.Length);
+                    }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
             {
@@ -181,14 +187,14 @@ namespace Device
             Broadcast(Frame("replace", path, value) + "\n");
         }
 
-        /// <summary>Sends text as it is to every client.</summary>
-        public void Broadcast(string text)
+        /// <summary>Sends text as it is to every client, in as many writes as there are pieces.</summary>
+        public void Broadcast(params string[] pieces)
         {
             TcpClient[] all;
             lock (clients)
                 all = clients.ToArray();
             foreach (var client in all)
-                Write(client, text);
+                Write(client, pieces);
         }
     }
 }
