@@ -79,9 +79,9 @@ namespace Host
             {
                 var from = Expand(wire.From, outputs);
                 var to = Expand(wire.To, inputs);
-                if (from.Count == 0 || from.Count != to.Count)
+                if (from.Count == 0 || to.Count == 0)
                     throw new InvalidDataException("Cannot wire " + wire.From + " to " + wire.To);
-                for (int i = 0; i < from.Count; i++)
+                for (int i = 0; i < Math.Min(from.Count, to.Count); i++)
                 {
                     if (!wires.TryGetValue(from[i], out var targets))
                         wires[from[i]] = targets = new List<object>();
@@ -109,7 +109,10 @@ namespace Host
             }
         }
 
-        /// <summary>"A.SIG[3]" names one signal; "A.SIG" names a signal or every element of an array.</summary>
+        /// <summary>
+        /// "A.SIG[3]" names one signal; "A.SIG" names a signal or every element of an array. Two
+        /// arrays are wired element by element, as far as the shorter goes.
+        /// </summary>
         static List<string> Expand(string name, Dictionary<string, object> signals)
         {
             var names = new List<string>();

@@ -103,6 +103,11 @@ namespace Crestron.Logos.SplusObjects
             destination.UpdateValue(string.Format(format, args));
         }
 
+        protected int Mod(int dividend, int divisor)
+        {
+            return dividend % divisor;
+        }
+
         /// <summary>Runs fn after the time, in hundredths; ignored while a wait of that name is pending.</summary>
         protected void CreateWait(string name, int hundredths, WaitFunction fn)
         {
