@@ -58,6 +58,18 @@ namespace Tests
             return find();
         }
 
+        /// <summary>Waits until the device has received nothing for a second.</summary>
+        public void WaitQuiet()
+        {
+            int count;
+            do
+            {
+                count = received.Count;
+                Thread.Sleep(1000);
+            }
+            while (received.Count != count);
+        }
+
         public int CountReceived(int mark, params string[] parts)
         {
             return received.Skip(mark).Count(line => parts.All(line.Contains));

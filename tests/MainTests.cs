@@ -81,6 +81,7 @@ namespace Tests
         [Fact]
         public void MessagesClearAfterNineSecondsUnlessPermanent()
         {
+            bench.WaitQuiet();
             AnalogwayInterface.send(AnalogwayInterface.buildGetFunction("DeviceObject/nothing"));
             rig.WaitFor("MAIN.MESSAGE", "ANALOGWAY-ERROR. Msg:Path not found: DeviceObject/nothing");
             Thread.Sleep(8000);

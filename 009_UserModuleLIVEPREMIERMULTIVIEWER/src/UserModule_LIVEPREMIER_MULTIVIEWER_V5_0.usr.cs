@@ -1454,7 +1454,7 @@ public class UserModuleClass_LIVEPREMIER_MULTIVIEWER_V5_0 : SplusObject
             __context__.SourceCodeLine = 569;
             CREG . parserFn  = AVAILABLECALLBACK; 
             __context__.SourceCodeLine = 571;
-            PARSERSTR  .UpdateValue ( (char)( 34 )  + "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME + "/status/status/@props/isValid" + (char)( 34 )  ) ; 
+            PARSERSTR  .UpdateValue ( (char)( 34 )  + "DeviceObject/$monitoring/@items/" + MULTIVIEWERNAME + "/status/@props/isValid" + (char)( 34 )  ) ; 
             __context__.SourceCodeLine = 572;
             CREG . addParserTemplate ( PARSERSTR.ToString() ) ; 
             __context__.SourceCodeLine = 573;

@@ -24,6 +24,7 @@ namespace Crestron.Logos.SplusObjects
         public static implicit operator CrestronString(string value) { return new CrestronString(value); }
         public static implicit operator CrestronString(StringInput value) { return new CrestronString(value.ToString()); }
         public static implicit operator CrestronString(StringParameter value) { return new CrestronString(value.ToString()); }
+        public static explicit operator string(CrestronString value) { return value.ToString(); }
 
         public static bool operator ==(CrestronString a, CrestronString b) { return a?.ToString() == b?.ToString(); }
         public static bool operator !=(CrestronString a, CrestronString b) { return !(a == b); }

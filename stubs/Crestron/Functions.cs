@@ -9,10 +9,12 @@ namespace Crestron.Logos.SplusLibrary
     public static class Functions
     {
         public static bool TestForTrue(int value) { return value != 0; }
+        public static bool TestForTrue(uint value) { return value != 0; }
 
         public static int BoolToInt(bool value) { return value ? 1 : 0; }
 
         public static int Not(int value) { return value == 0 ? 1 : 0; }
+        public static int Not(uint value) { return value == 0 ? 1 : 0; }
 
         public static int Length(CrestronString text) { return text.ToString().Length; }
 
@@ -30,10 +32,15 @@ namespace Crestron.Logos.SplusLibrary
         }
 
         /// <summary>The 1-based position of needle in text, 0 when absent or when needle is empty.</summary>
-        public static int Find(CrestronString needle, CrestronString text)
+        public static int Find(CrestronString needle, CrestronString text) { return Position(needle, text, StringComparison.Ordinal); }
+
+        /// <summary>As Find, ignoring case.</summary>
+        public static int FindNoCase(CrestronString needle, CrestronString text) { return Position(needle, text, StringComparison.OrdinalIgnoreCase); }
+
+        static int Position(CrestronString needle, CrestronString text, StringComparison comparison)
         {
             string n = needle.ToString();
-            return n.Length == 0 ? 0 : text.ToString().IndexOf(n, StringComparison.Ordinal) + 1;
+            return n.Length == 0 ? 0 : text.ToString().IndexOf(n, comparison) + 1;
         }
 
         /// <summary>length characters from the 1-based start.</summary>
@@ -60,6 +67,8 @@ namespace Crestron.Logos.SplusLibrary
         public static int GetLastModifiedArrayIndex(SignalEventArgs args) { return args.ArrayIndex; }
 
         public static string ItoA(int value) { return value.ToString(); }
+
+        public static string ToString(string value) { return value; }
 
         public static void Delay(int hundredths) { Thread.Sleep(hundredths * 10); }
     }

@@ -95,16 +95,16 @@ namespace Crestron.Logos.SplusObjects
     public class DigitalOutput
     {
         readonly SplusObject owner;
-        ushort value;
+        uint value;
 
         public DigitalOutput(uint join, SplusObject owner) { this.owner = owner; }
 
-        public ushort Value
+        public uint Value
         {
             get { return value; }
             set
             {
-                ushort state = (ushort)(value != 0 ? 1 : 0);
+                uint state = value != 0 ? 1u : 0u;
                 if (state == this.value)
                     return;
                 this.value = state;
@@ -119,6 +119,8 @@ namespace Crestron.Logos.SplusObjects
         ushort value;
 
         public AnalogOutput(uint join, SplusObject owner) { this.owner = owner; }
+
+        public ushort UshortValue { get { return value; } }
 
         public ushort Value
         {
