@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -307,6 +308,19 @@ namespace libAnalogway
         public static ushort isValueTrue(string value)
         {
             return (ushort)(string.Equals(extractValueString(value), "true", StringComparison.OrdinalIgnoreCase) ? 1 : 0);
+        }
+
+        /// <summary>1 when the value is false, quoted or not, else 0.</summary>
+        public static ushort isValueFalse(string value)
+        {
+            return (ushort)(string.Equals(extractValueString(value), "false", StringComparison.OrdinalIgnoreCase) ? 1 : 0);
+        }
+
+        /// <summary>The value as a signed number, quoted or not; 0 when it is none.</summary>
+        public static int getSignedValueFromString(string value)
+        {
+            int.TryParse(extractValueString(value), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int number);
+            return number;
         }
     }
 }

@@ -373,9 +373,10 @@ namespace UserModule_LIVEPREMIER_PRESETS_V5_0
                 INDEX = (ushort) ( Functions.Atoi( RESP.dataElts[ 1 ] ) ) ; 
                 __context__.SourceCodeLine = 206;
                 // dataElts[2] holds the A/B location. It is matched against the stored T-bar
-                // preview letter to decide whether the flag belongs to preview or program. Until a
-                // transition report arrives, the stored letters are whatever STTBAR starts with.
-                if ( Functions.TestForTrue  ( ( Functions.Find( SCREENTBARPOSITIONLIST [ INDEX] . PREVIEW , RESP.dataElts[ 2 ] ))  ) ) 
+                // preview letter of the screen or aux to decide whether the flag belongs to preview
+                // or program. Until a transition report arrives, the stored letters are whatever
+                // STTBAR starts with.
+                if ( Functions.TestForTrue  ( ( Functions.Find( ( Functions.TestForTrue( ISSCREEN ) ? SCREENTBARPOSITIONLIST : AUXTBARPOSITIONLIST ) [ INDEX] . PREVIEW , RESP.dataElts[ 2 ] ))  ) ) 
                     {
                     __context__.SourceCodeLine = 208;
                     if ( Functions.TestForTrue  ( ( ISSCREEN )  ) ) 
@@ -395,7 +396,7 @@ namespace UserModule_LIVEPREMIER_PRESETS_V5_0
                 else 
                     { 
                     __context__.SourceCodeLine = 213;
-                    if ( Functions.TestForTrue  ( ( Functions.Find( SCREENTBARPOSITIONLIST [ INDEX] . PROGRAM , RESP.dataElts[ 2 ] ))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.Find( ( Functions.TestForTrue( ISSCREEN ) ? SCREENTBARPOSITIONLIST : AUXTBARPOSITIONLIST ) [ INDEX] . PROGRAM , RESP.dataElts[ 2 ] ))  ) ) 
                         {
                         __context__.SourceCodeLine = 215;
                         if ( Functions.TestForTrue  ( ( ISSCREEN )  ) ) 
@@ -1317,7 +1318,7 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 565;
             REGISTER.parserFn = HEIGHTCALLBACK; 
             __context__.SourceCodeLine = 568;
-            WILDMATCHER  .UpdateValue ( "\"DeviceObject/presetBank/control/load/$slot/@items/_?_VAL_!_/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/isLoading\""  ) ; 
+            WILDMATCHER  .UpdateValue ( "\"DeviceObject/presetBank/control/load/$slot/@items/_?_VAL_!_/_?_VAL_!_/@items/_?_VAL_!_/$preset/@items/_?_VAL_!_/@props/isLoading\""  ) ; 
             __context__.SourceCodeLine = 569;
             REGISTER.addParserTemplate( (WILDMATCHER).ToString()) ; 
             __context__.SourceCodeLine = 570;

@@ -7,6 +7,7 @@ namespace Crestron.Logos.SplusObjects
         string text = "";
 
         public CrestronString(CrestronStringEncoding encoding, int capacity, SplusObject owner) { this.capacity = capacity; }
+        public CrestronString(int capacity, SplusObject owner) { this.capacity = capacity; }
 
         CrestronString(string value) : this(CrestronStringEncoding.eEncodingASCII, int.MaxValue, null) { text = value ?? ""; }
 

@@ -52,6 +52,8 @@ namespace Crestron.Logos.SplusLibrary
             return s.Substring(start - 1, Math.Min(length, s.Length - start + 1));
         }
 
+        public static int Min(int a, int b) { return Math.Min(a, b); }
+
         public static ushort LowWord(uint value) { return (ushort)(value & 0xFFFF); }
 
         public static void ClearBuffer(CrestronString text) { text.UpdateValue(""); }

@@ -154,6 +154,9 @@ namespace Crestron.Logos.SplusObjects
         public SplusStructAttribute(int order, bool isStructure, bool isVolatile) { }
     }
 
+    [AttributeUsage(AttributeTargets.Field)]
+    public class SplusVolatileAttribute : Attribute { }
+
     public class SplusStructureBase
     {
         protected SplusObject Owner { get; }
