@@ -297,11 +297,23 @@ namespace libAnalogway
             newMessageFn?.Invoke(text, 0);
         }
 
-        /// <summary>The value's text without its quotes.</summary>
+        /// <summary>
+        /// The value's text without its quotes; for an object, the values of its properties in
+        /// order, comma-separated ({"a":"LIVE_1","b":{"c":2}} gives LIVE_1,2).
+        /// </summary>
         public static string extractValueString(string value)
         {
             value = (value ?? "").Trim();
+            if (value.StartsWith("{"))
+                return string.Join(",", JObject.Parse(value).Descendants().OfType<JValue>()
+                    .Select(leaf => leaf.Type == JTokenType.String ? (string)leaf : leaf.ToString(Formatting.None)));
             return value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\"") ? value.Substring(1, value.Length - 2) : value;
+        }
+
+        /// <summary>The top or left edge of a layer from its centre and size: pos - size / 2.</summary>
+        public static int calculatePos(int pos, int size)
+        {
+            return pos - size / 2;
         }
 
         /// <summary>1 when the value is true, quoted or not, else 0.</summary>

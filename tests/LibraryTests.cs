@@ -102,6 +102,25 @@ namespace Tests
             Assert.Equal(1, AnalogwayInterface.isValueTrue("\"true\""));
             Assert.Equal(0, AnalogwayInterface.isValueTrue("false"));
             Assert.Equal(0, AnalogwayInterface.isValueTrue("\"NONE\""));
+            Assert.Equal(1, AnalogwayInterface.isValueFalse("\"false\""));
+            Assert.Equal(0, AnalogwayInterface.isValueFalse("true"));
+            Assert.Equal("Camera 1", AnalogwayInterface.extractValueString("\"Camera 1\""));
+            Assert.Equal("1920", AnalogwayInterface.extractValueString("1920"));
+            Assert.Equal("LIVE_3,LIVE_2,false", AnalogwayInterface.extractValueString("{\"@props\":{\"inputNum\":\"LIVE_3\"},\"status\":{\"@props\":{\"inputNum\":\"LIVE_2\",\"isBackupActive\":false}}}"));
+            Assert.Equal(-12, AnalogwayInterface.getSignedValueFromString("-12"));
+            Assert.Equal(7, AnalogwayInterface.getSignedValueFromString("\"7\""));
+            Assert.Equal(0, AnalogwayInterface.getSignedValueFromString("\"NONE\""));
+            Assert.Equal(100, AnalogwayInterface.calculatePos(580, 960));
+            Assert.Equal(-100, AnalogwayInterface.calculatePos(100, 400));
+
+            var parts = new ResponseStruct();
+            StringHelper.splitData("INPUT_3_CHANNEL_5", "_", ref parts);
+            Assert.Equal(4, parts.count);
+            Assert.Equal("5", parts.getElt(3));
+            StringHelper.extractStringArrayFromValue("[\"S1\",\"A2\"]", ref parts);
+            Assert.Equal(new[] { "S1", "A2" }, parts.dataElts);
+            StringHelper.extractStringArrayFromValue("\"S1\"", ref parts);
+            Assert.Equal(0, parts.count);
         }
     }
 }

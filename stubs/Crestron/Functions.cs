@@ -12,6 +12,7 @@ namespace Crestron.Logos.SplusLibrary
         public static bool TestForTrue(uint value) { return value != 0; }
 
         public static int BoolToInt(bool value) { return value ? 1 : 0; }
+        public static int BoolToInt(int value) { return value != 0 ? 1 : 0; }
 
         public static int Not(int value) { return value == 0 ? 1 : 0; }
         public static int Not(uint value) { return value == 0 ? 1 : 0; }
@@ -53,6 +54,18 @@ namespace Crestron.Logos.SplusLibrary
         }
 
         public static int Min(int a, int b) { return Math.Min(a, b); }
+
+        /// <summary>Cuts text through the first delimiter and returns that part; "" when there is none.</summary>
+        public static string Remove(CrestronString delimiter, CrestronString text)
+        {
+            string s = text.ToString();
+            int end = s.IndexOf(delimiter.ToString(), StringComparison.Ordinal);
+            if (end < 0)
+                return "";
+            end += delimiter.ToString().Length;
+            text.UpdateValue(s.Substring(end));
+            return s.Substring(0, end);
+        }
 
         public static ushort LowWord(uint value) { return (ushort)(value & 0xFFFF); }
 

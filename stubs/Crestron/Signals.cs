@@ -63,6 +63,7 @@ namespace Crestron.Logos.SplusObjects
         public AnalogInput(uint join, uint baseJoin, SplusObject owner) : base(join, baseJoin) { }
 
         public ushort UshortValue { get; private set; }
+        public short ShortValue { get { return (short)UshortValue; } }
 
         public void Set(ushort value)
         {
