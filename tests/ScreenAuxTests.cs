@@ -94,13 +94,13 @@ namespace Tests
         public void LayerSourcesAreSentRefusedOrWarnedAndFollowTheDevice()
         {
             int received = bench.ReceivedMark(), mark = rig.Mark();
-            rig.Send("SCREEN2.PRVSOURCE_CMD[1] 5");
-            bench.Received(received, "\"replace\"", Layer("$screen/@items/S2/", "A", 1) + "source/@props/inputNum", "\"LIVE_5\"");
-            rig.WaitFor("SCREEN2.PRVBACKUPORIGINSOURCE_FB[1]", "5");
-            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "3");
+            rig.Send("SCREEN2.PRVSOURCE_CMD[1] 11");
+            bench.Received(received, "\"replace\"", Layer("$screen/@items/S2/", "A", 1) + "source/@props/inputNum", "\"LIVE_11\"");
+            rig.WaitFor("SCREEN2.PRVBACKUPORIGINSOURCE_FB[1]", "11");
+            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "9");
             bench.Received(received, "\"replace\"", "$screenAuxGroup/control/@props/xUpdate");
-            bench.Set(Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/status/@props/inputNum", "\"LIVE_5\"");
-            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "5");
+            bench.Set(Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/status/@props/inputNum", "\"LIVE_11\"");
+            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "11");
 
             rig.Send("SCREEN2.PRGSOURCE_CMD[1] 601");
             rig.Saw(mark, "MAIN.MESSAGE", "AnalogwayScreenAux-ERROR: Forbidden action. Screens cannot display PROGRAMS or PREVIEWS");
@@ -110,9 +110,9 @@ namespace Tests
             Assert.Equal(0, bench.CountReceived(received, "$screen/@items/S2/$preset/@items/B/$layer/@items/1/source"));
             Assert.Equal(0, bench.CountReceived(received, "$layer/@items/2/source"));
 
-            bench.Set(Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/@props/inputNum", "\"LIVE_3\"",
-                Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/status/@props/inputNum", "\"LIVE_3\"");
-            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "3");
+            bench.Set(Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/@props/inputNum", "\"LIVE_9\"",
+                Layer("DeviceObject/$screen/@items/S2/", "A", 1) + "source/status/@props/inputNum", "\"LIVE_9\"");
+            rig.WaitFor("SCREEN2.PRVSOURCE_FB[1]", "9");
         }
 
         [Fact]
