@@ -46,6 +46,7 @@ namespace libAnalogway
         class Link
         {
             public TcpClient Client;
+            public string Address;
             public bool Closed;
         }
 
@@ -94,10 +95,17 @@ namespace libAnalogway
             Log("IP address: " + ipAddress);
         }
 
-        /// <summary>Returns 1 when connected (also when already connected), else 0.</summary>
+        /// <summary>Returns 1 when connected (also when already connected to ip), else 0. A link to another
+        /// address is closed and 1 returned: onNewState reports the disconnect, and the caller's reconnect
+        /// after it connects to the new address.</summary>
         public static ushort connect(string ip, ushort port, uint bufferSize)
         {
-            Link current;
+            Link current = link;
+            if (current != null && current.Address != ip)
+            {
+                Close(current);
+                return 1;
+            }
             lock (gate)
             {
                 if (link != null)
@@ -114,7 +122,7 @@ namespace libAnalogway
                     client.Dispose();
                     return 0;
                 }
-                link = current = new Link { Client = client };
+                link = current = new Link { Client = client, Address = ip };
             }
             new Thread(() => Read(current, (int)bufferSize)) { IsBackground = true, Name = "libAnalogway reader" }.Start();
             Log("connected to " + ip + ":" + port);

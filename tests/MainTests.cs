@@ -132,15 +132,20 @@ namespace Tests
         [Fact]
         public void ANewAddressIsUsedForTheNextConnection()
         {
-            int mark = rig.Mark();
-            bench.Device.Stop();
-            rig.Saw(mark, "MAIN.MESSAGE", "AnalogwayMain-WARN: Could not connect to 127.0.0.1");
+            int mark = rig.Mark(), received = bench.ReceivedMark();
             rig.Send("MAIN.EXTERNIPADDRESS localhost");
-            rig.Saw(mark, "MAIN.MESSAGE", "AnalogwayMain-WARN: Could not connect to localhost", 12000);
+            rig.Saw(mark, "MAIN.CONNECTED", "0");
+            bench.Received(received, "\"get\"", "system/$device/@items/1/status/@props");
+            bench.WaitStarted(mark);
+
+            mark = rig.Mark();
+            bench.Device.Stop();
+            rig.Saw(mark, "MAIN.MESSAGE", "AnalogwayMain-WARN: Could not connect to localhost");
+            rig.Send("MAIN.EXTERNIPADDRESS 127.0.0.1");
+            rig.Saw(mark, "MAIN.MESSAGE", "AnalogwayMain-WARN: Could not connect to 127.0.0.1", 12000);
             bench.Device.Start();
             rig.WaitFor("MAIN.CONNECTED", "1", 12000);
             bench.WaitStarted(mark);
-            rig.Send("MAIN.EXTERNIPADDRESS 127.0.0.1");
         }
     }
 }
