@@ -98,11 +98,13 @@ namespace Tests
                 rig.Send("SOURCESELECT.SCREEN1_LAYERSRC_REALFB[3] " + value);
                 rig.WaitFor("SOURCESELECT.LAYER_SCREEN1_NAME[3]", name);
             }
-            // Screen 2 decodes with device 2: images above 310 drop device 1's image count.
+            // Screen 2 decodes with device 2: images above device 1's 12 drop that count.
             rig.Send("SOURCESELECT.SCREEN2_LAYERSRC_REALFB[3] 315");
             rig.WaitFor("SOURCESELECT.LAYER_SCREEN2_NAME[3]", "Slide");
             rig.Send("SOURCESELECT.SCREEN2_LAYERSRC_REALFB[3] 305");
             rig.WaitFor("SOURCESELECT.LAYER_SCREEN2_NAME[3]", "Logo");
+            rig.Send("SOURCESELECT.DEV1_IMAGENAME[12] Map", "SOURCESELECT.SCREEN2_LAYERSRC_REALFB[3] 312");
+            rig.WaitFor("SOURCESELECT.LAYER_SCREEN2_NAME[3]", "Map");
         }
     }
 }

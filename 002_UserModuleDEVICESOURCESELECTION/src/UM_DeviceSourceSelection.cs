@@ -302,10 +302,10 @@ namespace UserModule_DEVICESOURCESELECTION
                     { 
                     
                     __context__.SourceCodeLine = 316;
-                    // With device 2, values up to 310 read from device 1's image names. Above that
-                    // the device 1 image count is taken off first: with DEV1_NB_IMAGE = 12, value
-                    // 315 gives DEV2_IMAGENAME[3].
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (VALUE <= 310))  ) ) 
+                    // With device 2, values within device 1's image count read from device 1's
+                    // image names. Above that the device 1 image count is taken off first: with
+                    // DEV1_NB_IMAGE = 12, value 315 gives DEV2_IMAGENAME[3].
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (VALUE <= (300 + DEV1_NB_IMAGE  .Value)))  ) ) 
                         { 
                         
                         __context__.SourceCodeLine = 318;
@@ -371,10 +371,10 @@ namespace UserModule_DEVICESOURCESELECTION
                         { 
                         
                         __context__.SourceCodeLine = 345;
-                        // With device 2, a value below the device 1 input count cannot map to a
-                        // device 2 input, so the layer index, value and device are traced. The
-                        // lookup below still runs afterward.
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (VALUE < DEV1_NB_INPUT  .Value))  ) ) 
+                        // With device 2, a value up to the device 1 input count cannot map to a
+                        // device 2 input, so the layer index, value and device are traced and the
+                        // name is left empty.
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (VALUE <= DEV1_NB_INPUT  .Value))  ) ) 
                             { 
                             
                             __context__.SourceCodeLine = 347;
@@ -383,6 +383,8 @@ namespace UserModule_DEVICESOURCESELECTION
                             WARN (  __context__ , "ERROR in VALUE / value = " , Functions.ItoA (  (int) ( VALUE ) ) ) ; 
                             __context__.SourceCodeLine = 347;
                             WARN (  __context__ , "ERROR in VALUE / deviceIndex = " , Functions.ItoA (  (int) ( DEVICEINDEX ) ) ) ; 
+                            __context__.SourceCodeLine = 347;
+                            return ( ""  ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 349;
