@@ -22,6 +22,8 @@ namespace Tests
         public const int WakeOnLanPort = 40009;
         public readonly DeviceServer Device;
         public readonly Rig Rig;
+        /// <summary>A second program, tests/inputs.json: 005 for IN_65 and IN_66.</summary>
+        public readonly Rig HighInputs;
         readonly ConcurrentQueue<string> received = new ConcurrentQueue<string>();
 
         public Bench()
@@ -31,6 +33,7 @@ namespace Tests
             Device.Received += line => received.Enqueue(line);
             Device.Start();
             Rig = new Rig("host.json");
+            HighInputs = new Rig("inputs.json");
             int mark = Rig.Mark();
             Rig.Send("MAIN.ENABLEMODULE 1");
             WaitStarted(mark);

@@ -134,6 +134,12 @@ namespace Tests
             rig.WaitFor("INPUTS.ACTIVESOURCE_FB[1]", "IN_1");
             bench.Set(In2 + "backup/status/@props/activeSource", "\"IN_2\"", In2 + "backup/control/@props/xSelectSlot", "\"1\"");
             rig.WaitFor("INPUTS.BACKUPMODE_FB[1]", "2");
+
+            // A second block, IN_65 and IN_66, caches its labels at its own indexes.
+            bench.Set("DeviceObject/$input/@items/IN_65/control/@props/label", "\"Far\"",
+                "DeviceObject/$input/@items/IN_66/backup/status/@props/activeSource", "\"IN_65\"");
+            bench.HighInputs.WaitFor("INPUTS.LABEL_FB[1]", "Far");
+            bench.HighInputs.WaitFor("INPUTS.ACTIVESOURCE_FB[2]", "Far");
         }
 
         [Fact]

@@ -346,9 +346,9 @@ public void SIGNALCONTROLCALLBACK ( libAnalogway.ResponseStruct RESP )
         __context__.SourceCodeLine = 225;
         LABEL_FB [ INDEX] .UpdateValue ( inputInfo . value . props . label  ) ; 
         __context__.SourceCodeLine = 226;
-        // The label cache is written at the device input number, where SIGNALLABELCALLBACK writes
-        // it and ACTIVESOURCECALLBACK reads it.
-        INPUTLABELLIST [ GETREALINDEX( __context__ , (ushort)( INDEX ) )]  = (CrestronString) ( inputInfo . value . props . label . ToString ( )  ) ; 
+        // The label cache is written at INDEX, which here is the module index set by the line
+        // above.
+        INPUTLABELLIST [ INDEX]  = (CrestronString) ( inputInfo . value . props . label . ToString ( )  ) ; 
         
     }
     finally { ObjectFinallyHandler(); }
@@ -599,9 +599,9 @@ public void SIGNALLABELCALLBACK ( libAnalogway.ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 308;
-        INPUTLABELLIST [ INDEX]  = (CrestronString) ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
+        INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) )]  = (CrestronString) ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
         __context__.SourceCodeLine = 309;
-        LABEL_FB [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) )]  . UpdateValue ( INPUTLABELLIST [ INDEX ]  ) ; 
+        LABEL_FB [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) )]  . UpdateValue ( INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ]  ) ; 
         
     }
     finally { ObjectFinallyHandler(); }
@@ -786,8 +786,8 @@ public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP )
         __context__.SourceCodeLine = 375;
         INDEX = (ushort) ( Functions.Atoi( RESP.dataElts[ 0 ] ) ) ; 
         __context__.SourceCodeLine = 376;
-        // Parsed before the index check. A non-numeric value gives source 0, which selects cache
-        // entry 0.
+        // Parsed before the index check. A non-numeric value gives source 0, which is outside the
+        // module's range.
         source = (ushort) ( Functions.Atoi( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( ) ) ) ; 
         __context__.SourceCodeLine = 377;
         if ( Functions.TestForTrue  ( ( INVALIDINDEX( __context__ , (ushort)( INDEX ) ))  ) ) 
@@ -801,9 +801,9 @@ public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP )
         __context__.SourceCodeLine = 380;
         BACKUPSOURCE_FB [ modeIndex] .Value = (ushort) ( source ) ; 
         __context__.SourceCodeLine = 381;
-        // The label cache has entries 0 to 64. A source number above 64 indexes past the end of
-        // the array.
-        if ( Functions.TestForTrue  ( ( libAnalogway.uilities.StringUtils.isBlankNullOrEmpty( INPUTLABELLIST[ source ] . ToString ( ) ))  ) ) 
+        // The label cache is kept at module indexes, so a source outside this module's range has
+        // no cached label and shows the raw value.
+        if ( Functions.TestForTrue  ( ( INVALIDINDEX( __context__ , (ushort)( source ) ))  ) || Functions.TestForTrue  ( ( libAnalogway.uilities.StringUtils.isBlankNullOrEmpty( INPUTLABELLIST[ GETMODULEINDEX( __context__ , (ushort)( source ) ) ] . ToString ( ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 382;
             ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
@@ -812,7 +812,7 @@ public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP )
         else 
             { 
             __context__.SourceCodeLine = 384;
-            ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( INPUTLABELLIST [ source ]  ) ; 
+            ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( source ) ) ]  ) ; 
             }
         
     }
