@@ -166,6 +166,16 @@ namespace Tests
                 "DeviceObject/" + position + "sizeH", "960", "DeviceObject/" + position + "sizeV", "540");
             rig.WaitFor("SCREEN1.PRVWIDTH_FB[1]", "960");
             rig.WaitFor("SCREEN1.PRVLEFT_FB[1]", "0");
+
+            const string program = "$screen/@items/S1/$preset/@items/B/$layer/@items/1/position/@props/";
+            rig.Send("SCREEN1.PRGHEIGHT_CMD[1] 540");
+            bench.Received(received, "\"replace\"", program + "sizeV\",\"value\":540}");
+            bench.Received(received, "\"replace\"", program + "posV\",\"value\":270}");
+            rig.WaitFor("SCREEN1.PRGHEIGHT_FB[1]", "540");
+            Thread.Sleep(500);
+            Assert.Equal("0", rig.Program.Get("SCREEN1.PRGTOP_FB[1]"));
+            bench.Set("DeviceObject/" + program + "posV", "540", "DeviceObject/" + program + "sizeV", "1080");
+            rig.WaitFor("SCREEN1.PRGHEIGHT_FB[1]", "1080");
         }
 
         [Fact]

@@ -2225,18 +2225,24 @@ namespace UserModule_LIVEPREMIER_SCREENAUX_V5_0
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 ushort INDEX = 0;
                 
+                ushort NEWTOP = 0;
+                
                 
                 __context__.SourceCodeLine = 961;
-                // The 5-tick delay comes before reading the modified index. Unlike the preview
-                // height handler, no top correction is sent here.
+                // The 5-tick delay comes before reading the modified index. The top correction is
+                // the same as in the preview height handler.
                 Functions.Delay (  (int) ( 5 ) ) ; 
                 __context__.SourceCodeLine = 962;
                 INDEX = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 963;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( INDEX <= LAYERCOUNT_FB .Value ))  ) ) 
                     { 
+                    __context__.SourceCodeLine = 965;
+                    NEWTOP = (ushort) ( ((POSDIMLIST[ INDEX ].PRGTOP - (POSDIMLIST[ INDEX ].PRGHEIGHT / 2)) + (PRGHEIGHT_CMD[ INDEX ] .UshortValue / 2)) ) ; 
                     __context__.SourceCodeLine = 966;
                     SETLAYERHEIGHT (  __context__ , PROGRAMPOSITION, (ushort)( INDEX ), (ushort)( PRGHEIGHT_CMD[ INDEX ] .UshortValue )) ; 
+                    __context__.SourceCodeLine = 967;
+                    SETLAYERTOP (  __context__ , PROGRAMPOSITION, (ushort)( INDEX ), (short)( NEWTOP )) ; 
                     } 
                 
                 else 
