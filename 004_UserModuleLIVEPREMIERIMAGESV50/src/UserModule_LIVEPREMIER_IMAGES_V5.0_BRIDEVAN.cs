@@ -47,7 +47,7 @@ namespace UserModule_LIVEPREMIER_IMAGES_V5_0
         private InOutArray<Crestron.Logos.SplusObjects.StringOutput> CAPABILITIES_FB;
         private InOutArray<Crestron.Logos.SplusObjects.StringOutput> LABEL_FB;
         private InOutArray<Crestron.Logos.SplusObjects.StringOutput> ERROR_TXT;
-        ushort IMAGESTART = 0;
+        ushort IMAGESTART = 1;
         ushort MAXIMAGENUMBER = 0;
         SplusNVRAM _SplusNVRAM = null;
         
@@ -128,7 +128,7 @@ namespace UserModule_LIVEPREMIER_IMAGES_V5_0
             __context__.SourceCodeLine = 131;
             // Both bounds are inclusive. With IMAGEOFFSET 10 and DEVICEIMAGENUMBER 5, slots 11 to
             // 15 pass and 10 or 16 are rejected. IMAGESTART and MAXIMAGENUMBER are only set by a
-            // refresh, so before the first refresh both are 0 and every slot except 0 is rejected.
+            // refresh, so before the first refresh they are 1 and 0 and every slot is rejected.
             return (ushort)( ((Functions.TestForTrue( Functions.BoolToInt( (REALIMAGEINDEX < IMAGESTART) ) ) || Functions.TestForTrue( Functions.BoolToInt( (REALIMAGEINDEX > MAXIMAGENUMBER) ) ) )) ? 1 : 0) ; 
             
             }

@@ -123,9 +123,10 @@ namespace UserModule_LIVEPREMIER_MASTERPRESET_V5_0
             // and VALID_FB[5].
             VALIDINDEX = (ushort) ( (PRESETINDEX - MASTERPRESETOFFSET.Value) ) ; 
             __context__.SourceCodeLine = 126;
-            // The preset is refused when the device never reported it valid, or when it lies
-            // beyond MAXMASTERPRESET. Validity comes only from PRESETVALIDCALLBACK.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.Not( VALID_FB[ VALIDINDEX ] .Value ))   ) || Functions.TestForTrue  ( ( Functions.BoolToInt( PRESETINDEX  >  MAXMASTERPRESET ) )) ))  ) ) 
+            // The preset is refused when it lies outside offset+1..MAXMASTERPRESET, checked before
+            // VALID_FB is read, or when the device never reported it valid. Validity comes only
+            // from PRESETVALIDCALLBACK.
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt( PRESETINDEX  <= MASTERPRESETOFFSET.Value ) )) || Functions.TestForTrue  ( ( Functions.BoolToInt( PRESETINDEX  >  MAXMASTERPRESET ) )) || Functions.TestForTrue  ( ( Functions.Not( VALID_FB[ VALIDINDEX ] .Value ))   ) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 128;
                 ERR (  __context__ , "Preset is not available", "") ; 

@@ -521,11 +521,11 @@ public class UserModuleClass_LIVEPREMIER_MULTIVIEWER_V5_0 : SplusObject
                 return this;
                 }
             
-            // Values above 50 are rejected before PRESETAVAILABLE_FB is indexed, because the array
-            // holds exactly 50 entries. Only presets whose last isValid reply was true can be
+            // Values of 0 or above 50 are rejected before PRESETAVAILABLE_FB is indexed, because
+            // the array holds entries 1 to 50. Only presets whose last isValid reply was true can be
             // recalled.
             __context__.SourceCodeLine = 541;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( Functions.BoolToInt ( RECALLPRESET_CMD  .UshortValue > 50 )) || Functions.TestForTrue( Functions.Not( PRESETAVAILABLE_FB[ RECALLPRESET_CMD  .UshortValue ] .Value ))) )  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( Functions.BoolToInt ( RECALLPRESET_CMD  .UshortValue > 50 )) || Functions.TestForTrue( Functions.BoolToInt ( RECALLPRESET_CMD  .UshortValue == 0 )) || Functions.TestForTrue( Functions.Not( PRESETAVAILABLE_FB[ RECALLPRESET_CMD  .UshortValue ] .Value ))) )  ) ) 
                 { 
                 __context__.SourceCodeLine = 543;
                 MakeString ( ERROSTR , "Multiviewer preset {0:d} is not available", RECALLPRESET_CMD  .UshortValue ) ; 

@@ -815,9 +815,10 @@ namespace UserModule_LIVEPREMIER_PRESETS_V5_0
         
         
         __context__.SourceCodeLine = 375;
-        // Recall is refused unless the slot was last reported available by ISVALIDCALLBACK, so a
-        // refresh must have run first. The index is the panel slot, meaning preset minus offset.
-        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.TestForTrue( Functions.Not( AVAILABLE_FB[ (PRESETINDEX - SCREENAUXPRESETOFFSET.Value) ] .Value)) || Functions.TestForTrue( Functions.BoolToInt( PRESETINDEX > MAXSCREENPRESET ))) ))  ) ) 
+        // Recall is refused outside offset+1..MAXSCREENPRESET, checked first, or unless the slot
+        // was last reported available by ISVALIDCALLBACK, so a refresh must have run first. The
+        // index is the panel slot, meaning preset minus offset.
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (Functions.TestForTrue( Functions.BoolToInt( PRESETINDEX <= SCREENAUXPRESETOFFSET.Value )) || Functions.TestForTrue( Functions.BoolToInt( PRESETINDEX > MAXSCREENPRESET )) || Functions.TestForTrue( Functions.Not( AVAILABLE_FB[ (PRESETINDEX - SCREENAUXPRESETOFFSET.Value) ] .Value))) ))  ) ) 
             { 
             __context__.SourceCodeLine = 377;
             ERR (  __context__ , "Preset is not available", "" ) ; 
@@ -1076,7 +1077,7 @@ object SCREENPREVPRESET_CMD_OnChange_2 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 471;
         // The panel sends a 1-based slot and the offset turns it into the device preset number.
         // For example, slot 3 with an offset of 100 becomes preset 103. A value of 0 gives the
-        // offset itself, which APPLYRECALLPRESET then checks against AVAILABLE_FB[0].
+        // offset itself, which APPLYRECALLPRESET then refuses.
         PRESET = (ushort) ( (SCREENPREVPRESET_CMD[ INDEX ] .UshortValue + SCREENAUXPRESETOFFSET.Value) ) ; 
         __context__.SourceCodeLine = 472;
         // Saving mode is one-shot. It is cleared before the save is sent, so the next preset press
