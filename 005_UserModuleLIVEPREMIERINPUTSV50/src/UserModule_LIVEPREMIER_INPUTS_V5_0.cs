@@ -599,9 +599,11 @@ public void SIGNALLABELCALLBACK ( libAnalogway.ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 308;
-        INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) )]  = (CrestronString) ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
+        INDEX = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
+        __context__.SourceCodeLine = 308;
+        INPUTLABELLIST [ INDEX]  = (CrestronString) ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
         __context__.SourceCodeLine = 309;
-        LABEL_FB [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) )]  . UpdateValue ( INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ]  ) ; 
+        LABEL_FB [ INDEX]  . UpdateValue ( INPUTLABELLIST [ INDEX ]  ) ; 
         
     }
     finally { ObjectFinallyHandler(); }
