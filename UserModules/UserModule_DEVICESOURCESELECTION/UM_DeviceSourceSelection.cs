@@ -2,7 +2,6 @@ using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
-using UserModule_DEVICESOURCESELECTION;
 
 namespace UserModule_DEVICESOURCESELECTION
 {

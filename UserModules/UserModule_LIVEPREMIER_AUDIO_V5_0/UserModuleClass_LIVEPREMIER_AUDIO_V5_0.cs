@@ -182,10 +182,10 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 			{
 			__context__.SourceCodeLine = 190;
 			if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Mod( OUTPUTID , 8 ) == 0))) )  { __context__.SourceCodeLine = 191;
-			return (ushort)( (ushort)( (OUTPUTID / 8) ) ) ;}
+			return (ushort)( (OUTPUTID / 8) ) ;}
 			
 			__context__.SourceCodeLine = 192;
-			return (ushort)( (ushort)( (OUTPUTID / 8 + 1) ) ) ;
+			return (ushort)( (OUTPUTID / 8 + 1) ) ;
 			
 			}
 			
@@ -199,7 +199,7 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 			
 			
 			__context__.SourceCodeLine = 198;
-			CHANNELNUM = (ushort) ( (ushort)Mod( OUTPUTID , 8 ) ) ; 
+			CHANNELNUM = (ushort) ( Mod( OUTPUTID , 8 ) ) ; 
 			__context__.SourceCodeLine = 199;
 			if ( Functions.TestForTrue  ( ( CHANNELNUM )) )  { __context__.SourceCodeLine = 200;
 			return (ushort)( CHANNELNUM ) ;}
@@ -207,7 +207,7 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 			else 
 				{ 
 				__context__.SourceCodeLine = 202;
-				return (ushort)( (ushort)( 8 ) ) ;}
+				return (ushort)( 8 ) ;}
 			
 			
 			}
@@ -236,10 +236,10 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 			__context__.SourceCodeLine = 213;
 			// A remainder of 0 means channel 8 of the previous multiple, so the block count must
 			// not get the extra +1 below.
-			BLOCKWAY = (ushort) ( (ushort)Mod( SOURCEID , 8 ) ) ; 
+			BLOCKWAY = (ushort) ( Mod( SOURCEID , 8 ) ) ; 
 			__context__.SourceCodeLine = 214;
 			if ( Functions.TestForTrue  ( ( Functions.BoolToInt( BLOCKWAY == 0 ))) )  { __context__.SourceCodeLine = 215;
-			BLOCKWAY = (ushort) ( (ushort)( 8 ) ) ;}
+			BLOCKWAY = (ushort) ( 8 ) ;}
 			
 			__context__.SourceCodeLine = 217;
 			// The test is strictly greater than 512 because 512 itself is the last analog channel,
@@ -248,11 +248,11 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 				__context__.SourceCodeLine = 219;
 				if ( Functions.TestForTrue  ( ( Functions.BoolToInt( !( BLOCKWAY == 8 )))) )  { __context__.SourceCodeLine = 220;
 				// For example, 523 - 512 = 11, and 1 + 11 / 8 = 2, so the result is block 2.
-				BLOCKNUM = (ushort) ( (ushort)( (1 + (SOURCEID - 512) / 8) ) ) ;}
+				BLOCKNUM = (ushort) ( (1 + (SOURCEID - 512) / 8) ) ;}
 				
 				else 
 					{ __context__.SourceCodeLine = 222;
-					BLOCKNUM = (ushort) ( (ushort)( (SOURCEID - 512) / 8 ) ) ;}
+					BLOCKNUM = (ushort) ( (SOURCEID - 512) / 8 ) ;}
 				
 				__context__.SourceCodeLine = 223;
 				MakeString ( RETVAL , "DANTE_{0:d}_CHANNEL_{1:d}", BLOCKNUM , BLOCKWAY ) ; 
@@ -262,11 +262,11 @@ namespace UserModule_LIVEPREMIER_AUDIO_V5_0
 				{ 
 				__context__.SourceCodeLine = 227;
 				if ( Functions.TestForTrue  ( ( Functions.BoolToInt( !( BLOCKWAY == 8 )))) )  { __context__.SourceCodeLine = 228;
-				BLOCKNUM = (ushort) ( (ushort)( (1 + SOURCEID / 8) ) ) ;}
+				BLOCKNUM = (ushort) ( (1 + SOURCEID / 8) ) ;}
 				
 				else 
 					{ __context__.SourceCodeLine = 230;
-					BLOCKNUM = (ushort) ( (ushort)( SOURCEID / 8 ) ) ;}
+					BLOCKNUM = (ushort) ( SOURCEID / 8 ) ;}
 				
 				__context__.SourceCodeLine = 231;
 				MakeString ( RETVAL , "INPUT_{0:d}_CHANNEL_{1:d}", BLOCKNUM , BLOCKWAY ) ; 

@@ -190,7 +190,7 @@ ushort GETMODULEINDEX (  SplusExecutionContext __context__, ushort REALINPUTINDE
         }
     
     __context__.SourceCodeLine = 164;
-    return (ushort)( (ushort)( REALINPUTINDEX - (ushort)INPUTOFFSET.Value ) ) ; 
+    return (ushort)( REALINPUTINDEX - INPUTOFFSET.Value ) ; 
     
     }
     
@@ -202,7 +202,7 @@ ushort GETREALINDEX (  SplusExecutionContext __context__, ushort MODULEINDEX )
     { 
     
     __context__.SourceCodeLine = 168;
-    return (ushort)( (ushort)( MODULEINDEX + (ushort)INPUTOFFSET.Value ) ) ; 
+    return (ushort)( MODULEINDEX + INPUTOFFSET.Value ) ; 
     
     }
     
@@ -974,9 +974,9 @@ private void REFRESHINFOSFN (  SplusExecutionContext __context__ )
     
     
     __context__.SourceCodeLine = 453;
-    INPUTSTART = (ushort) ( (ushort)INPUTOFFSET.Value + 1 ) ; 
+    INPUTSTART = (ushort) ( INPUTOFFSET.Value + 1 ) ; 
     __context__.SourceCodeLine = 454;
-    MAXINPUTNUMBER = (ushort) ( (ushort)INPUTOFFSET.Value + (ushort)INPUTCOUNT.Value ) ; 
+    MAXINPUTNUMBER = (ushort) ( INPUTOFFSET.Value + INPUTCOUNT.Value ) ; 
     __context__.SourceCodeLine = 455;
     ushort __FN_FORSTART_VAL__1 = (ushort) ( INPUTSTART ) ;
     ushort __FN_FOREND_VAL__1 = (ushort)MAXINPUTNUMBER; 

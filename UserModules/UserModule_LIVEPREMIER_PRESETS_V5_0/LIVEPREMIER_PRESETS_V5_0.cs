@@ -452,7 +452,7 @@ namespace UserModule_LIVEPREMIER_PRESETS_V5_0
             // The device slot number is shifted down by the offset to get the 1-based panel slot.
             // For example, with an offset of 100, device preset 101 maps to AVAILABLE_FB[1] and
             // preset 200 to AVAILABLE_FB[100].
-            OUTINDEX = (ushort) ( (ushort)( INDEX) - (ushort)( SCREENAUXPRESETOFFSET.Value ) ) ; 
+            OUTINDEX = (ushort) ( INDEX - SCREENAUXPRESETOFFSET.Value ) ; 
             __context__.SourceCodeLine = 231;
             AVAILABLE_FB [ OUTINDEX] . Value = (ushort) ( libAnalogway.AnalogwayInterface.isValueTrue( (RESP.value).ToString() )) ; 
             __context__.SourceCodeLine = 232;
