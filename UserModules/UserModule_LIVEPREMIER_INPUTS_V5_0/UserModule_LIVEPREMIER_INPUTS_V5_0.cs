@@ -702,7 +702,7 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK ( libAnalogway.Response
     { 
     ushort INDEX = 0;
     ushort autoMode = 0;
-    ushort modeIndex = 0;
+    ushort moduleIndex = 0;
     ushort enabled = 0;
     
     CrestronString tmpCmd;
@@ -726,7 +726,7 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK ( libAnalogway.Response
             }
         
         __context__.SourceCodeLine = 349;
-        modeIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
+        moduleIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
         __context__.SourceCodeLine = 350;
         // The value is unquoted before isValueTrue, because these properties may arrive quoted.
         enabled = (ushort) ( libAnalogway.AnalogwayInterface.isValueTrue( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( ) ) ) ; 
@@ -734,19 +734,19 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK ( libAnalogway.Response
         if ( Functions.TestForTrue  ( ( autoMode)  ) ) 
             { 
             __context__.SourceCodeLine = 353;
-            BACKUPAUTOMODEENABLED_FB [ modeIndex] .Value = (ushort) ( enabled ) ; 
+            BACKUPAUTOMODEENABLED_FB [ moduleIndex] .Value = (ushort) ( enabled ) ; 
             }
         
         else 
             { 
             __context__.SourceCodeLine = 357;
             // Backup enabled and backup mode are kept consistent. Disabled always forces mode 0.
-            BACKUPMODEENABLED_FB [ modeIndex] .Value = (ushort) ( enabled ) ; 
+            BACKUPMODEENABLED_FB [ moduleIndex] .Value = (ushort) ( enabled ) ; 
             __context__.SourceCodeLine = 358;
-            if ( Functions.TestForTrue  ( ( Functions.Not( BACKUPMODEENABLED_FB[ modeIndex ] .Value ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.Not( BACKUPMODEENABLED_FB[ moduleIndex ] .Value ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 359;
-                BACKUPMODE_FB [ modeIndex] .Value = (ushort) ( 0 ) ; 
+                BACKUPMODE_FB [ moduleIndex] .Value = (ushort) ( 0 ) ; 
                 }
             
             else 
@@ -755,7 +755,7 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK ( libAnalogway.Response
                 // Enabled but mode still 0 means no slot has been reported yet, so the slot is
                 // queried. Its reply lands in BACKUPMODECALLBACK, which fills in BACKUPMODE_FB.
                 // The query path uses the device input number, not the module index.
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (BACKUPMODE_FB[ modeIndex ] .Value == 0 ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (BACKUPMODE_FB[ moduleIndex ] .Value == 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 364;
                     MakeString ( tmpCmd , "DeviceObject/$input/@items/IN_{0:d}/backup/control/@props/xSelectSlot", (ushort)INDEX) ; 
@@ -778,7 +778,7 @@ public void INPUTBACKUPENABLEDANDAUTOMODEENABLEDCALLBACK ( libAnalogway.Response
 public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP ) 
     { 
     ushort INDEX = 0;
-    ushort modeIndex = 0;
+    ushort moduleIndex = 0;
     ushort source = 0;
     
     try
@@ -799,22 +799,22 @@ public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 379;
-        modeIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
+        moduleIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
         __context__.SourceCodeLine = 380;
-        BACKUPSOURCE_FB [ modeIndex] .Value = (ushort) ( source ) ; 
+        BACKUPSOURCE_FB [ moduleIndex] .Value = (ushort) ( source ) ; 
         __context__.SourceCodeLine = 381;
         // The label cache is kept at module indexes, so a source outside this module's range has
         // no cached label and shows the raw value.
         if ( Functions.TestForTrue  ( ( INVALIDINDEX( __context__ , (ushort)( source ) ))  ) || Functions.TestForTrue  ( ( libAnalogway.uilities.StringUtils.isBlankNullOrEmpty( INPUTLABELLIST[ GETMODULEINDEX( __context__ , (ushort)( source ) ) ] . ToString ( ) ))  ) ) 
             { 
             __context__.SourceCodeLine = 382;
-            ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
+            ACTIVESOURCE_FB [ moduleIndex]  . UpdateValue ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
             }
         
         else 
             { 
             __context__.SourceCodeLine = 384;
-            ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( source ) ) ]  ) ; 
+            ACTIVESOURCE_FB [ moduleIndex]  . UpdateValue ( INPUTLABELLIST [ GETMODULEINDEX( __context__ , (ushort)( source ) ) ]  ) ; 
             }
         
     }
@@ -828,7 +828,7 @@ public void ACTIVESOURCECALLBACK ( libAnalogway.ResponseStruct RESP )
 public void BACKUPMODECALLBACK ( libAnalogway.ResponseStruct RESP ) 
     { 
     ushort INDEX = 0;
-    ushort modeIndex = 0;
+    ushort moduleIndex = 0;
     
     CrestronString xSelectInput;
     xSelectInput  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
@@ -847,7 +847,7 @@ public void BACKUPMODECALLBACK ( libAnalogway.ResponseStruct RESP )
             }
         
         __context__.SourceCodeLine = 396;
-        modeIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
+        moduleIndex = (ushort) ( GETMODULEINDEX( __context__ , (ushort)( INDEX ) ) ) ; 
         __context__.SourceCodeLine = 397;
         xSelectInput  = (CrestronString) ( libAnalogway.AnalogwayInterface.extractValueString( RESP.value.ToString() ) . ToString ( )  ) ; 
         __context__.SourceCodeLine = 398;
@@ -855,7 +855,7 @@ public void BACKUPMODECALLBACK ( libAnalogway.ResponseStruct RESP )
         // the meantime is taken into account.
         Functions.Delay (  (int) ( 50 ) ) ; 
         __context__.SourceCodeLine = 399;
-        if ( Functions.TestForTrue  ( ( BACKUPMODEENABLED_FB[ modeIndex ] .Value)  ) ) 
+        if ( Functions.TestForTrue  ( ( BACKUPMODEENABLED_FB[ moduleIndex ] .Value)  ) ) 
             { 
             __context__.SourceCodeLine = 401;
             // Any value containing "NONE" maps to 1. Otherwise the slot number is parsed and
@@ -863,13 +863,13 @@ public void BACKUPMODECALLBACK ( libAnalogway.ResponseStruct RESP )
             if ( Functions.TestForTrue  ( ( Functions.Not( Functions.Find( "NONE" , xSelectInput ) ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 402;
-                BACKUPMODE_FB [ modeIndex] .Value = (ushort) ( 1 + Functions.Atoi( xSelectInput ) ) ; 
+                BACKUPMODE_FB [ moduleIndex] .Value = (ushort) ( 1 + Functions.Atoi( xSelectInput ) ) ; 
                 }
             
             else 
                 { 
                 __context__.SourceCodeLine = 404;
-                BACKUPMODE_FB [ modeIndex] .Value = (ushort) ( 1 ) ; 
+                BACKUPMODE_FB [ moduleIndex] .Value = (ushort) ( 1 ) ; 
                 }
             
             }
@@ -879,9 +879,9 @@ public void BACKUPMODECALLBACK ( libAnalogway.ResponseStruct RESP )
             // With backup disabled, the mode is reset and the active-source name is cleared, so
             // stale text does not remain.
             __context__.SourceCodeLine = 408;
-            BACKUPMODE_FB [ modeIndex] .Value = (ushort) ( 0 ) ; 
+            BACKUPMODE_FB [ moduleIndex] .Value = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 409;
-            ACTIVESOURCE_FB [ modeIndex]  . UpdateValue ( ""  ) ; 
+            ACTIVESOURCE_FB [ moduleIndex]  . UpdateValue ( ""  ) ; 
             }
         
     }
